@@ -1,0 +1,40 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TopSpikes : MonoBehaviour
+{
+	public float onTime;
+	public projectile ballScript;
+	
+	public virtual void Start ()
+	{
+		this.ballScript = (projectile)GameObject.Find("Ball").GetComponent("projectile");
+		return;
+	}
+	
+	public virtual void OnTriggerEnter (Collider hit)
+	{
+		if (hit.gameObject.name == "Ball")
+			this.ballScript.gameOver = true;
+
+		return;
+	}
+	
+	public virtual void Update ()
+	{
+		if (!this.ballScript.openMenu && !this.ballScript.pause)
+			NeedleOn();
+
+		if (this.ballScript.gameOver)
+			Object.Destroy(gameObject);
+
+		return;
+	}
+	
+	public virtual void NeedleOn ()
+	{
+		renderer.enabled = true;
+		collider.enabled = true;
+		return;
+	}
+}

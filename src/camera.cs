@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class camera : MonoBehaviour
+{
+	public virtual void Start ()
+	{
+		return;
+	}
+	
+	public virtual void Awake ()
+	{
+		base.camera.aspect = 0.66f;
+		return;
+	}
+}
