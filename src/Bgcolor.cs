@@ -25,7 +25,7 @@ public class Bgcolor : MonoBehaviour {
 			bgMaterial.mainTexture = bgImages[7];	
 		if (LevelMenu.index >= 40 && LevelMenu.index < 45)
 			bgMaterial.mainTexture = bgImages[8];	
-		if (LevelMenu.index >= 45 && LevelMenu.index < 50)
+		if (LevelMenu.index >= 45 && LevelMenu.index <= 50)
 			bgMaterial.mainTexture = bgImages[9];
 	}
 }
