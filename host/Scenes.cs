@@ -192,7 +192,9 @@ public static class Scenes
 		Prefab(container);
 		Prefab<Needleenemy>("Spikes", -1.5f, -4.8f, 1, 0.4f, true);
 		Prefab<TopSpikes>("TopSpikes", 0, 4.8f, 6.6f, 0.4f, true);
-		Prefab<Laserenemy>("Laser Beam", 0, -1.5f, 6.6f, 0.1f, true);
+		// The laser starts off, as its script turns it on only after 3 s.
+		var laser = Prefab<Laserenemy>("Laser Beam", 0, -1.5f, 6.6f, 0.1f, true);
+		laser.renderer.enabled = laser.collider.enabled = false;
 		Prefab<Gunenemy>("LeftShark", -3.8f, -2, 1, 0.5f, true).speed = 2;
 		Prefab<Gunenemy>("RightShark", 3.8f, -2.5f, 1, 0.5f, true).speed = -2;
 		Prefab<JellyTranslate>("JellyFish", 2, -3, 0.6f, 0.6f, false).displacement = 1;

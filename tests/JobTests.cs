@@ -68,6 +68,7 @@ public class JobTests
 		Program.Start();
 		PlayerPrefs.SetInt("Unlock1", 1);
 		Play.Run("click 160 264", "wait 0.1", "click 185 185", "wait 0.02");
+		Assert.Equal(0.66f, Camera.main.aspect);
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 		Assert.True(AudioListener.pause);
 		Assert.Contains("DrawTexture 0,0 320x480 instructionTex", Play.Run("click 175 250"));
@@ -186,6 +187,8 @@ public class JobTests
 		Assert.Equal(0, Play.Count("Enemy Spike(Clone)"));
 	}
 
+	static Vector3 Placed(string prefab) => ((GameObject)Resources.Load(prefab)).transform.position;
+
 	[Fact]
 	public void SceneryMovesAndTheBurstAnimates()
 	{
@@ -194,16 +197,14 @@ public class JobTests
 		Assert.Equal(0.66f, Camera.main.aspect);
 		Transform fish = GameObject.Find("LeftSkeletonFish(Clone)").transform, jelly = GameObject.Find("JellyFish(Clone)").transform;
 		Transform star = GameObject.Find("RedStar(Clone)").transform;
-		Vector3 fish0 = fish.position, jelly0 = jelly.position, star0 = star.position;
+		Vector3 fish0 = Placed("LeftSkeletonFish"), jelly0 = Placed("JellyFish"), star0 = star.position;
 		Play.Run("wait 2");
 		Assert.True(fish.position.x > fish0.x);
 		Assert.True(jelly.position.x < jelly0.x && jelly.position.y > jelly0.y);
 		Assert.NotEqual(star0.y, star.position.y);
-		while (Time.timeSinceLevelLoad < 6.1f)
-			Play.Run("wait 0.02");
+		Play.Until(() => Time.timeSinceLevelLoad >= 6.1f);
 		Assert.Equal(jelly0, jelly.position);
-		while (Time.timeSinceLevelLoad < 8.1f)
-			Play.Run("wait 0.02");
+		Play.Until(() => Time.timeSinceLevelLoad >= 8.1f);
 		Assert.Equal(fish0, fish.position);
 		ball.gameOver = true;
 		Play.Run("wait 0.1");
@@ -220,6 +221,7 @@ public class JobTests
 		Program.Start();
 		Application.LoadLevel("End Scene");
 		Play.Run("wait 2.9");
+		Assert.Equal(0.66f, Camera.main.aspect);
 		var bg = GameObject.Find("BG").transform;
 		Assert.Equal(0, bg.position.y);
 		Play.Run("wait 2");

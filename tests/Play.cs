@@ -26,6 +26,13 @@ static class Play
 		return Find<projectile>("Ball");
 	}
 
+	// Frames until done, for at most 60 seconds.
+	public static void Until(System.Func<bool> done)
+	{
+		for (var i = 0; i < 3000 && !done(); i++)
+			Program.Run("wait 0.02");
+	}
+
 	public static T Find<T>(string name) where T : Component => (T)GameObject.Find(name)?.GetComponent(typeof(T).Name);
 
 	public static int Count(string name) => Runner.scene.Count(go => go.name == name);
