@@ -12,10 +12,10 @@ public static class Program
 
 	public static void Main()
 	{
-		Console.WriteLine(Start());
+		Console.WriteLine(Start() + "\n");
 		string line;
 		while (!Runner.quit && (line = Console.ReadLine()) != null)
-			Console.WriteLine(Run(line));
+			Console.WriteLine(Run(line) + "\n");
 	}
 
 	// A new game: nothing saved, the main menu loaded and drawn.

@@ -15,7 +15,6 @@ namespace UnityEngine
 
 		public float magnitude => (float)Math.Sqrt(x * x + y * y);
 
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -57,12 +56,10 @@ namespace UnityEngine
 		public static Quaternion identity => new Quaternion();
 	}
 
+	// The scripts scale the GUI to a 320x480 screen, which is this one: the matrix stays identity.
 	public struct Matrix4x4
 	{
-		public Vector3 position, scale;
-
-		public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale) =>
-			new Matrix4x4 { position = position, scale = scale };
+		public static Matrix4x4 TRS(Vector3 position, Quaternion rotation, Vector3 scale) => new Matrix4x4();
 	}
 
 	public struct Rect
