@@ -42,11 +42,9 @@ public static class Scenes
 		return go;
 	}
 
-	static AudioSource Sound(GameObject go, string clip)
+	static void Sound(GameObject go, string clip)
 	{
-		var source = go.AddComponent<AudioSource>();
-		source.clip = new AudioClip(clip);
-		return source;
+		go.AddComponent<AudioSource>().clip = new AudioClip(clip);
 	}
 
 	// Every GUIStyle, Texture, AudioClip or Material field left unset gets a blank one named after

@@ -19,8 +19,8 @@ namespace UnityEngine
 			var clone = Copy(source, null, map);
 			clone.name = source.name + "(Clone)";
 			foreach (var pair in map)
-				if (pair.Value is Component component)
-					Remap(component, map);
+				if (pair.Value is MonoBehaviour behaviour)
+					Remap(behaviour, map);
 			foreach (var go in clone.Tree())
 				Runner.scene.Add(go);
 			Runner.Awake(clone.Tree());
@@ -54,10 +54,8 @@ namespace UnityEngine
 		}
 
 		// Points fields that referred into the original hierarchy at the clones, and copies arrays.
-		static void Remap(Component component, Dictionary<object, object> map)
+		static void Remap(MonoBehaviour component, Dictionary<object, object> map)
 		{
-			if (!(component is MonoBehaviour))
-				return;
 			for (var type = component.GetType(); type != typeof(MonoBehaviour); type = type.BaseType)
 				foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
