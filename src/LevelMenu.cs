@@ -35,7 +35,7 @@ public class LevelMenu : MonoBehaviour
 		for (; i < 50; i++)
 		{
 			LevelMenu.rank[i] = PlayerPrefs.GetInt("Rank" + i);
-			this.best[i] = PlayerPrefs.GetFloat("BestTime" + (i - 1));
+			this.best[i] = PlayerPrefs.GetFloat("BestTime" + i);
 		}
 
 		var i1 = 1;
@@ -106,7 +106,7 @@ public class LevelMenu : MonoBehaviour
 			GUI.EndGroup();
 		}
 
-		if (GUI.Button(new Rect(0, 0, 80, 50),"", this.customBackGUI) || Input.GetKeyDown(KeyCode.Escape))
+		if ((GUI.Button(new Rect(0, 0, 80, 50),"", this.customBackGUI) || Input.GetKeyDown(KeyCode.Escape)) && this.asyn == null)
 			this.asyn = Application.LoadLevelAsync("MainMenu");
 
 		if (this.asyn != null)

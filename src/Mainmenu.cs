@@ -16,6 +16,8 @@ public class Mainmenu : MonoBehaviour
 	{
 		if (Input.GetMouseButtonDown(0) && !this.resetMenu)
 			RayClick();
+		if (Input.GetKeyDown(KeyCode.Escape))
+			this.resetMenu = true;
 
 		if (Options.selGridInt == 1)
 			AudioListener.pause = true;

@@ -82,7 +82,7 @@ public class Options : MonoBehaviour
 			GUI.EndGroup();
 		}
 
-		if (GUI.Button(new Rect(0, 0, 80, 50), "", this.customBackGUI) || Input.GetKeyDown(KeyCode.Escape))
+		if ((GUI.Button(new Rect(0, 0, 80, 50), "", this.customBackGUI) || Input.GetKeyDown(KeyCode.Escape)) && this.asyn == null)
 			this.asyn = Application.LoadLevelAsync("MainMenu");
 
 		if (this.asyn != null)

@@ -245,7 +245,7 @@ public class projectile : MonoBehaviour
 			// Draws the rank panel, saves rank and best time, and marks the next level open.
 			Report();//report info win/lose info						
 			
-			// On level 50 no buttons are drawn and the End Scene starts loading instead.
+			// On level 50 no buttons are drawn and the End Scene starts loading instead, once.
 			if(LevelMenu.index != 50){
 				//save data
 				PlayerPrefs.SetInt("Unlock" + (LevelMenu.index), LevelMenu.levelOpen[LevelMenu.index]);
@@ -265,7 +265,7 @@ public class projectile : MonoBehaviour
 				
 				GUI.EndGroup();
 			}
-			else
+			else if (async == null)
 				async = Application.LoadLevelAsync("End Scene");
 			}
 			else { // lose result

@@ -140,9 +140,14 @@ public class RuleTests
 	[Fact]
 	public void WinningLevelFiftyLoadsTheEndScene()
 	{
-		Play.Level(50);
+		var ball = Play.Level(50);
 		foreach (var bubble in Runner.scene.Where(go => go.tag == "Coins").ToArray())
 			Object.Destroy(bubble);
+		Play.Until(() => ball.async != null);
+		// Unity calls OnGUI for every GUI event of a frame: the load starts only once.
+		var load = ball.async;
+		ball.OnGUI();
+		Assert.Same(load, ball.async);
 		Assert.Contains("load scene End Scene", Play.Run("wait 0.1"));
 	}
 
