@@ -15,6 +15,6 @@ public class Bubblevibrate : MonoBehaviour {
 			down = 1;
 		else if (transform.position.y <= min)
 		    down = -1;
-		transform.position = new Vector3(transform.position.x, transform.position.y + (0 - down) * Time.deltaTime, transform.position.z);
+		transform.position = new Vector3(transform.position.x, transform.position.y - down * Time.deltaTime, transform.position.z);
 	}
 }

@@ -121,14 +121,10 @@ public class projectile : MonoBehaviour
 				//play animation
 				renderer.enabled = false;
 				bubbleAnimation = (GameObject)Instantiate(bubbleAnimation);
-				var examX = transform.position.x;
-				var examPosition = bubbleAnimation.transform.position;
-				examPosition.x = examX;
-				bubbleAnimation.transform.position = examPosition;
-				var examY = transform.position.y;
-				examPosition = bubbleAnimation.transform.position;
-				examPosition.y = examY;
-				bubbleAnimation.transform.position = examPosition;
+				var burstPosition = bubbleAnimation.transform.position;
+				burstPosition.x = transform.position.x;
+				burstPosition.y = transform.position.y;
+				bubbleAnimation.transform.position = burstPosition;
 				bubbleAnimation.transform.localScale = transform.localScale/10f;
 				Destroy(bubbleAnimation, 0.25f);
 				bubbleAnimated = true;
@@ -142,14 +138,10 @@ public class projectile : MonoBehaviour
 			else if(!bubbleAnimated && win){
 				//play animation
 				bubbleAnimation = (GameObject)Instantiate(bubbleAnimation);
-				var examX1 = transform.position.x;
-				var examPosition1 = bubbleAnimation.transform.position;
-				examPosition1.x = examX1;
-				bubbleAnimation.transform.position = examPosition1;
-				var examY1 = transform.position.y;
-				examPosition1 = bubbleAnimation.transform.position;
-				examPosition1.y = examY1;
-				bubbleAnimation.transform.position = examPosition1;
+				var burstPosition = bubbleAnimation.transform.position;
+				burstPosition.x = transform.position.x;
+				burstPosition.y = transform.position.y;
+				bubbleAnimation.transform.position = burstPosition;
 				bubbleAnimation.transform.localScale = transform.localScale/10f;
 				renderer.enabled = false;
 				Destroy(bubbleAnimation, 0.25f);
@@ -237,9 +229,9 @@ public class projectile : MonoBehaviour
 			// wait, so the fade rate depends on how often OnGUI runs.
 			StartCoroutine(Fade());
 			
-			var examColor = GUI.color;
-			examColor.a = fade;
-			GUI.color = examColor;
+			var fadeColor = GUI.color;
+			fadeColor.a = fade;
+			GUI.color = fadeColor;
 			
 			
 			// Draws the rank panel, saves rank and best time, and marks the next level open.
@@ -274,9 +266,9 @@ public class projectile : MonoBehaviour
 					
 					StartCoroutine(Fade());
 					
-					var examColor1 = GUI.color;
-					examColor1.a = fade;
-					GUI.color = examColor1;
+					var fadeColor = GUI.color;
+					fadeColor.a = fade;
+					GUI.color = fadeColor;
 					
 					// Collected count is totalCoins minus the bubbles left: 12 total with 4 left
 					// shows Bubbles 8/12.
@@ -312,15 +304,15 @@ public class projectile : MonoBehaviour
 				pause = true;
 			}
 			if(pause == true){//OK / Cancel button
-				var examColor5 = GUI.color;
-				examColor5.a = 0.5f;
-				GUI.color = examColor5;
+				var dimColor = GUI.color;
+				dimColor.a = 0.5f;
+				GUI.color = dimColor;
 				
 				GUI.BeginGroup (new Rect (90,180,150,100), customGroupGUI);
 				//alert text
-				var examColor9 = GUI.color;
-				examColor9.a = 1;
-				GUI.color = examColor9;
+				var fullColor = GUI.color;
+				fullColor.a = 1;
+				GUI.color = fullColor;
 				GUI.Label (new Rect (40,10,90,40), "Are You Sure",textStyle1);
 				
 				//ok button
@@ -348,15 +340,15 @@ public class projectile : MonoBehaviour
 		}
 		if(openMenu == true){
 			//menu group
-			var examColor12 = GUI.color;
-			examColor12.a = 0.5f;
-			GUI.color = examColor12;
+			var dimColor = GUI.color;
+			dimColor.a = 0.5f;
+			GUI.color = dimColor;
 			
 			GUI.BeginGroup (new Rect (50,70,220,300), menuGroup);
 			
-			var examColor15 = GUI.color;
-			examColor15.a = 1;
-			GUI.color = examColor15;
+			var fullColor = GUI.color;
+			fullColor.a = 1;
+			GUI.color = fullColor;
 			//resume button
 			if(GUI.Button(new Rect(60,40,100,50),"", customResumeGUI)){
 				duration += Time.timeSinceLevelLoad - pauseTime;
@@ -402,7 +394,7 @@ public class projectile : MonoBehaviour
 			down = 1;
 		else if(coins.transform.position.y <= -0.2f)
 			down = -1;
-		coins.transform.Translate(0, (0-down) * 0.5f * Time.deltaTime,0);
+		coins.transform.Translate(0, -down * 0.5f * Time.deltaTime,0);
 	}
 	
 	//report info
