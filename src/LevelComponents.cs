@@ -70,10 +70,9 @@ public class LevelComponents : MonoBehaviour
 					UnityEngine.Object.Instantiate(Resources.Load("SeaHorse"));
 					UnityEngine.Object.Instantiate(Resources.Load("JellyFish"));
 					this.current = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
-					float y = 0.7912903f;
-					Vector3 vector = this.current.transform.position;
-					vector.y = y;
-					this.current.transform.position = vector;
+					Vector3 currentPosition = this.current.transform.position;
+					currentPosition.y = 0.7912903f;
+					this.current.transform.position = currentPosition;
 				}
 				else
 				{
@@ -165,10 +164,9 @@ public class LevelComponents : MonoBehaviour
 															UnityEngine.Object.Instantiate(Resources.Load("GreenStar"));
 															UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 															this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-															float y = 3.278935f;
-															Vector3 vector2 = this.spike.transform.position;
-															vector2.x = y;
-															this.spike.transform.position = vector2;
+															Vector3 spikePosition = this.spike.transform.position;
+															spikePosition.x = 3.278935f;
+															this.spike.transform.position = spikePosition;
 															this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 														}
 														else
@@ -190,10 +188,9 @@ public class LevelComponents : MonoBehaviour
 																	UnityEngine.Object.Instantiate(Resources.Load("GreenStar"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
 																	this.laser = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
-																	float y = 0.2001715f;
-																	Vector3 vector3 = this.laser.transform.position;
-																	vector3.y = y;
-																	this.laser.transform.position = vector3;
+																	Vector3 laserPosition = this.laser.transform.position;
+																	laserPosition.y = 0.2001715f;
+																	this.laser.transform.position = laserPosition;
 																}
 																else if (LevelMenu.index == 21)
 																{
@@ -205,10 +202,9 @@ public class LevelComponents : MonoBehaviour
 																else if (LevelMenu.index == 22)
 																{
 																	this.gun = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
-																	float y = 1.098314f;
-																	Vector3 vector4 = this.gun.transform.position;
-																	vector4.y = y;
-																	this.gun.transform.position = vector4;
+																	Vector3 gunPosition = this.gun.transform.position;
+																	gunPosition.y = 1.098314f;
+																	this.gun.transform.position = gunPosition;
 																	UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SeaHorse"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SkyBlueStar"));
@@ -293,10 +289,9 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector5 = this.spike.transform.position;
-																	vector5.x = y;
-																	this.spike.transform.position = vector5;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("Halloween"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SpikeWaypointContainer"));
@@ -316,10 +311,9 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector6 = this.spike.transform.position;
-																	vector6.x = y;
-																	this.spike.transform.position = vector6;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("LeftSkeletonFish"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SeaHorse"));
@@ -329,15 +323,13 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
 																	this.laser = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
-																	float y = 0.2001715f;
-																	Vector3 vector7 = this.laser.transform.position;
-																	vector7.y = y;
-																	this.laser.transform.position = vector7;
+																	Vector3 laserPosition = this.laser.transform.position;
+																	laserPosition.y = 0.2001715f;
+																	this.laser.transform.position = laserPosition;
 																	this.gun = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
-																	float gunY = 1.098314f;
-																	Vector3 vector8 = this.gun.transform.position;
-																	vector8.y = gunY;
-																	this.gun.transform.position = vector8;
+																	Vector3 gunPosition = this.gun.transform.position;
+																	gunPosition.y = 1.098314f;
+																	this.gun.transform.position = gunPosition;
 																	UnityEngine.Object.Instantiate(Resources.Load("SeaHorse"));
 																	UnityEngine.Object.Instantiate(Resources.Load("RedStar1"));
 																}
@@ -345,10 +337,9 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector9 = this.spike.transform.position;
-																	vector9.x = y;
-																	this.spike.transform.position = vector9;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("TopSpikes"));
 																	UnityEngine.Object.Instantiate(Resources.Load("WhaleLeft"));
@@ -366,10 +357,9 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector10 = this.spike.transform.position;
-																	vector10.x = y;
-																	this.spike.transform.position = vector10;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SeaHorse"));
@@ -407,10 +397,9 @@ public class LevelComponents : MonoBehaviour
 																	UnityEngine.Object.Instantiate(Resources.Load("TopSpikes"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
 																	this.gun = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
-																	float y = 1.098314f;
-																	Vector3 vector11 = this.gun.transform.position;
-																	vector11.y = y;
-																	this.gun.transform.position = vector11;
+																	Vector3 gunPosition = this.gun.transform.position;
+																	gunPosition.y = 1.098314f;
+																	this.gun.transform.position = gunPosition;
 																	UnityEngine.Object.Instantiate(Resources.Load("PinkStar"));
 																	UnityEngine.Object.Instantiate(Resources.Load("JellyFish"));
 																}
@@ -428,10 +417,9 @@ public class LevelComponents : MonoBehaviour
 																	UnityEngine.Object.Instantiate(Resources.Load("TopSpikes"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector12 = this.spike.transform.position;
-																	vector12.x = y;
-																	this.spike.transform.position = vector12;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("LeftShark"));
 																	UnityEngine.Object.Instantiate(Resources.Load("VioletStar"));
@@ -444,10 +432,9 @@ public class LevelComponents : MonoBehaviour
 																	UnityEngine.Object.Instantiate(Resources.Load("SpikeWaypointContainer"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector13 = this.spike.transform.position;
-																	vector13.x = y;
-																	this.spike.transform.position = vector13;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("WhaleLeft"));
 																	UnityEngine.Object.Instantiate(Resources.Load("WhaleRight"));
@@ -466,10 +453,9 @@ public class LevelComponents : MonoBehaviour
 																	UnityEngine.Object.Instantiate(Resources.Load("TopSpikes"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	this.spike = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
-																	float y = 3.331647f;
-																	Vector3 vector14 = this.spike.transform.position;
-																	vector14.x = y;
-																	this.spike.transform.position = vector14;
+																	Vector3 spikePosition = this.spike.transform.position;
+																	spikePosition.x = 3.331647f;
+																	this.spike.transform.position = spikePosition;
 																	this.spike.transform.localEulerAngles = new Vector3(270f, 360f, 0f);
 																	UnityEngine.Object.Instantiate(Resources.Load("Halloween"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SpikeWaypointContainer"));
@@ -490,10 +476,9 @@ public class LevelComponents : MonoBehaviour
 																{
 																	UnityEngine.Object.Instantiate(Resources.Load("TopSpikes"));
 																	this.laser = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Laser Beam"));
-																	float y = 0.2001715f;
-																	Vector3 vector15 = this.laser.transform.position;
-																	vector15.y = y;
-																	this.laser.transform.position = vector15;
+																	Vector3 laserPosition = this.laser.transform.position;
+																	laserPosition.y = 0.2001715f;
+																	this.laser.transform.position = laserPosition;
 																	UnityEngine.Object.Instantiate(Resources.Load("Spikes"));
 																	UnityEngine.Object.Instantiate(Resources.Load("Enemy spike"));
 																	UnityEngine.Object.Instantiate(Resources.Load("SpikeWaypointContainer"));
@@ -516,9 +501,6 @@ public class LevelComponents : MonoBehaviour
 		}
 	}
 
-	public virtual void Main()
-	{
-	}
 	public float createTime;
 	public GameObject topSpike;
 	public GameObject laser;
