@@ -26,30 +26,25 @@ public class LevelMenu : MonoBehaviour
 		LevelMenu.levelOpen[0] = 1;
 		this.best = new float[50];
 		Options.selGridInt = PlayerPrefs.GetInt("Sound");
-		return;
 	}
 	
 	public virtual void Start ()
 	{
-		var i = 0;
-		for (; i < 50; i++)
+		for (var i = 0; i < 50; i++)
 		{
 			LevelMenu.rank[i] = PlayerPrefs.GetInt("Rank" + i);
 			this.best[i] = PlayerPrefs.GetFloat("BestTime" + i);
 		}
 
-		var i1 = 1;
-		for (; i1 < 50; i1++)
+		for (var i = 1; i < 50; i++)
 		{
-			LevelMenu.levelOpen[i1] = PlayerPrefs.GetInt("Unlock" + i1);
-			if (LevelMenu.levelOpen[i1] == 1)
-				if (i1 < 9)
-					GameObject.Find("Level0" + (i1 + 1)).renderer.enabled = true;
+			LevelMenu.levelOpen[i] = PlayerPrefs.GetInt("Unlock" + i);
+			if (LevelMenu.levelOpen[i] == 1)
+				if (i < 9)
+					GameObject.Find("Level0" + (i + 1)).renderer.enabled = true;
 				else
-					GameObject.Find("Level" + (i1 + 1)).renderer.enabled = true;
+					GameObject.Find("Level" + (i + 1)).renderer.enabled = true;
 		}
-
-		return;
 	}
 	
 	public virtual void Update ()
@@ -59,16 +54,14 @@ public class LevelMenu : MonoBehaviour
 			AudioListener.pause = true;
 		else
 			AudioListener.pause = false;
-
-		return;
 	}
 	
 	public virtual void LevelPrefab ()
 	{
-		var ray = new Ray();	var  hit = new RaycastHit();	
+		RaycastHit hit;
 		if (Input.GetMouseButtonDown(0) && !this.playOn)
 		{
-			ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray,out  hit) && hit.collider.gameObject.tag == "Levels")
 			{
 				var parseStr = hit.collider.gameObject.name;
@@ -82,15 +75,12 @@ public class LevelMenu : MonoBehaviour
 			}
 
 		}
-
-		return;
 	}
 	
 	public virtual void OnGUI ()
 	{
-		var bb = true;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 320f, Screen.height / 480f, 1));
-		if (playOn == bb)
+		if (playOn)
 		{
 			GUI.BeginGroup(new Rect(60, 90, 200, 300) , this.customGroup);
 			if (GUI.Button(new Rect(30, 50, 130, 80),"", this.customPlayGUI))
@@ -111,7 +101,5 @@ public class LevelMenu : MonoBehaviour
 
 		if (this.asyn != null)
 			GUI.DrawTexture(new Rect(0, 0, 320, 480), this.loadingTex);
-
-		return;
 	}
 }

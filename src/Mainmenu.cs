@@ -23,14 +23,12 @@ public class Mainmenu : MonoBehaviour
 			AudioListener.pause = true;
 		else
 			AudioListener.pause = false;
-
-		return;
 	}
 	
 	public virtual void RayClick ()
 	{
-		var ray = new Ray();	var  hit = new RaycastHit();	
-		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		RaycastHit hit;
+		var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray,out  hit))
 			if (hit.collider.gameObject.name == "Play")
 				this.asyn = Application.LoadLevelAsync("Level menu");
@@ -43,8 +41,6 @@ public class Mainmenu : MonoBehaviour
 					else
 						if(hit.collider.gameObject.name == "Fb")
 							FacebookSNS.Instance().LikePage(fburl);
-
-		return;
 	}
 	
 	public virtual void OnGUI ()
@@ -52,15 +48,13 @@ public class Mainmenu : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / 320f, Screen.height / 480f, 1));
 		if (resetMenu)
 		{
-			var alpha = 0.5f;
-			var c = GUI.color;	
-			c.a = alpha;
-			GUI.color = c;
+			var dimColor = GUI.color;
+			dimColor.a = 0.5f;
+			GUI.color = dimColor;
 			GUI.BeginGroup(new Rect(90, 180, 150, 100), this.customGroupGUI);		
-				var alpha1 = 1;
-				var c1 = GUI.color;	
-				c1.a = alpha1;
-				GUI.color = c1;	
+				var fullColor = GUI.color;
+				fullColor.a = 1;
+				GUI.color = fullColor;
 				GUI.Label(new Rect(40, 10, 90, 40), "Are You Sure", this.textStyle1);
 				if (GUI.Button(new Rect(10, 40, 50, 30), "", this.customOkGUI))
 					Application.Quit();
@@ -73,14 +67,11 @@ public class Mainmenu : MonoBehaviour
 
 		if (this.asyn != null)
 			GUI.DrawTexture(new Rect(0, 0, 320, 480), this.loadingTex);
-
-		return;
 	}
 	
 	public virtual void Awake ()
 	{
 		Options.selGridInt = PlayerPrefs.GetInt("Sound");
 		camera.aspect = 0.66f;
-		return;
 	}
 }

@@ -9,15 +9,12 @@ public class Needleenemy : MonoBehaviour
 	public virtual void Start ()
 	{
 		this.ballScript = (projectile)GameObject.Find("Ball").GetComponent("projectile");
-		return;
 	}
 	
 	public virtual void OnTriggerEnter (Collider hit)
 	{
 		if (hit.gameObject.name == "Ball")
 			this.ballScript.gameOver = true;
-
-		return;
 	}
 	
 	public virtual void Update ()
@@ -27,8 +24,6 @@ public class Needleenemy : MonoBehaviour
 
 		if (this.ballScript.gameOver)
 			Object.Destroy(gameObject);
-
-		return;
 	}
 	
 	public virtual void NeedleOn ()
@@ -44,7 +39,5 @@ public class Needleenemy : MonoBehaviour
 			renderer.enabled = true;
 			collider.enabled = true;
 		}
-
-		return;
 	}
 }

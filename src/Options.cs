@@ -27,7 +27,6 @@ public class Options : MonoBehaviour
 	{
 		camera.aspect = 0.66f;
 		Options.selGridInt = PlayerPrefs.GetInt("Sound");
-		return;
 	}
 	
 	public virtual void Update ()
@@ -36,8 +35,6 @@ public class Options : MonoBehaviour
 			AudioListener.pause = true;
 		else
 			AudioListener.pause = false;
-
-		return;
 	}
 	
 	public virtual void OnGUI ()
@@ -60,15 +57,13 @@ public class Options : MonoBehaviour
 
 		if (this.resetMenu)
 		{
-			var alpha = 0.5f;
-			var c = GUI.color;	
-			c.a = alpha;
-			GUI.color = c;
+			var dimColor = GUI.color;
+			dimColor.a = 0.5f;
+			GUI.color = dimColor;
 			GUI.BeginGroup(new Rect(90, 180, 150, 100) , this.customGroupGUI);		
-			var alpha1 = 1;
-			var c1 = GUI.color;	
-			c1.a = alpha1;
-			GUI.color = c1;	
+			var fullColor = GUI.color;
+			fullColor.a = 1;
+			GUI.color = fullColor;
 			GUI.Label(new Rect(40, 10, 90, 40), "Are You Sure", this.textStyle1);
 			if (GUI.Button(new Rect(10, 40, 50, 30), "", this.customOkGUI))
 			{
@@ -94,7 +89,5 @@ public class Options : MonoBehaviour
 			if (GUI.Button(new Rect(290, 0, 30, 30), "",this.customCloseGUI))
 				this.optionsGroup = false;
 		}
-
-		return;
 	}
 }

@@ -37,7 +37,6 @@ public class ScrollCamera : MonoBehaviour
 		this.dRY = this.dMaxY - this.dMinY;
 		this.dSize = this.maxSize - this.minSize;
 		this.currentSize = 2.5f;
-		return;
 	}
 	
 	public virtual void Update ()
@@ -45,7 +44,6 @@ public class ScrollCamera : MonoBehaviour
 		Scroll();
 		Boundary();
 		Zooming();
-		return;
 	}
 	
 	public virtual void Scroll ()
@@ -56,8 +54,6 @@ public class ScrollCamera : MonoBehaviour
 				var delta = Input.GetTouch(0).deltaPosition;
 				transform.Translate(-delta.x * this.speed / 100f, -delta.y * this.speed / 100f, 0);
 			}
-
-		return;
 	}
 	
 	public virtual void Boundary ()
@@ -70,7 +66,6 @@ public class ScrollCamera : MonoBehaviour
 		var  v2 = transform.position;	
 		v2.y = tempY;
 		transform.position = v2;
-		return;
 	}
 	
 	public virtual void Zooming ()
@@ -109,7 +104,5 @@ public class ScrollCamera : MonoBehaviour
 						}
 
 				}
-
-		return;
 	}
 }

@@ -11,7 +11,6 @@ public class SpriteAnimation : MonoBehaviour
 	public virtual void Start ()
 	{
 		this.startTime = Time.time;
-		return;
 	}
 	
 	public virtual void Update ()
@@ -24,6 +23,5 @@ public class SpriteAnimation : MonoBehaviour
 		var offset = new Vector2(uIndex * size.x, 1f - size.y - vIndex * size.y);
 		renderer.material.SetTextureOffset("_MainTex", offset);
 		renderer.material.SetTextureScale("_MainTex", size);
-		return;
 	}
 }

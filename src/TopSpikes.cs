@@ -9,15 +9,12 @@ public class TopSpikes : MonoBehaviour
 	public virtual void Start ()
 	{
 		this.ballScript = (projectile)GameObject.Find("Ball").GetComponent("projectile");
-		return;
 	}
 	
 	public virtual void OnTriggerEnter (Collider hit)
 	{
 		if (hit.gameObject.name == "Ball")
 			this.ballScript.gameOver = true;
-
-		return;
 	}
 	
 	public virtual void Update ()
@@ -27,14 +24,11 @@ public class TopSpikes : MonoBehaviour
 
 		if (this.ballScript.gameOver)
 			Object.Destroy(gameObject);
-
-		return;
 	}
 	
 	public virtual void NeedleOn ()
 	{
 		renderer.enabled = true;
 		collider.enabled = true;
-		return;
 	}
 }

@@ -5,12 +5,10 @@ public class camera : MonoBehaviour
 {
 	public virtual void Start ()
 	{
-		return;
 	}
 	
 	public virtual void Awake ()
 	{
 		base.camera.aspect = 0.66f;
-		return;
 	}
 }
